@@ -36,7 +36,7 @@ public class Flowerboster : MonoBehaviour
             rd.position = new Vector3(rd.position.x, rd.position.y, 0f);
             nobom = true;
         }
-        else if (vitridung.position.y >= HoaBooter.instance.dilen && vitridung.position.y < HoaBooter.instance.dixuong)
+        else if (vitridung.position.y >= HoaBooter.instance.dilen && vitridung.position.y > HoaBooter.instance.dixuong)
         {
             rd.velocity = new Vector3(0f, 0f, 0f);
             rd.position = new Vector3(rd.position.x, rd.position.y, 0f);

@@ -1,0 +1,9 @@
+public static class GameState
+{
+    public static bool isFlying;
+
+    public static void EndFlying()
+    {
+        isFlying = false;
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class MainController : MonoBehaviour
+{
+    public static MainController instance;
+
+    void Awake()
+    {
+        instance = this;
+    }
+}
