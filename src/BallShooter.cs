@@ -30,7 +30,7 @@ public class BallShooter : MonoBehaviour
         if (GameState.isFlying)
             return;
         slot.sphere.status = Sphere.Status.Flying;
-        slot.sphere.GetComponent<Rigidbody>().velocity = (target - slot.transform.position).normalized * speed;
+        slot.sphere.GetComponent<Rigidbody>().velocity = Vector3.Normalize(target - slot.transform.position) * speed;
         GameState.isFlying = true;
         Load();
     }

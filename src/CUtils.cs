@@ -7,6 +7,6 @@ public static class CUtils
     /// </summary>
     public static Vector3 GetMiddlePoint(Vector3 a, Vector3 b, float k)
     {
-        return (a + b) * 0.5f + new Vector3(a.y - b.y, b.x - a.x, 0).normalized * k;
+        return (a + b) * 0.5f + Vector3.Normalize(new Vector3(a.y - b.y, b.x - a.x, 0)) * k;
     }
 }

@@ -12,12 +12,11 @@ public record struct Vector3(float x, float y, float z)
 {
     public static Vector3 forward => new(0, 0, 1);
     public float magnitude => (float)Math.Sqrt(x * x + y * y + z * z);
-    public Vector3 normalized => this * (1 / magnitude);
+    public static Vector3 Normalize(Vector3 v) => v * (1 / v.magnitude);
     public static Vector3 operator +(Vector3 a, Vector3 b) => new(a.x + b.x, a.y + b.y, a.z + b.z);
     public static Vector3 operator -(Vector3 a, Vector3 b) => a + b * -1;
     public static Vector3 operator *(Vector3 a, float k) => new(a.x * k, a.y * k, a.z * k);
-    public override string ToString() => $"({x}, {y}, {z})";
-    public static Vector3 MoveTowards(Vector3 a, Vector3 b, float step) => (b - a).magnitude <= step ? b : a + (b - a).normalized * step;
+    public static Vector3 MoveTowards(Vector3 a, Vector3 b, float step) => (b - a).magnitude <= step ? b : a + Normalize(b - a) * step;
 }
 
 public struct Quaternion { public static Quaternion identity; }

@@ -109,7 +109,7 @@ public class GameTests
         Flowerboster flower = All<Flowerboster>()[0];
         Loaded.transform.position = flower.transform.position;
         Scene.Play(3);
-        Assert.True(flower.nobom && flower.transform.position.z == 0 && !Loaded.isBomb);
+        Assert.True(flower.nobom && flower.transform.position.z == 0 && flower.vitridung.position.y < -1 && !Loaded.isBomb);
         Loaded.transform.position = flower.transform.position;
         Scene.Play(0.02f);
         Assert.True(Loaded.isBomb && !flower.gameObject.inPlay);
