@@ -30,7 +30,7 @@ public class HoaBooter : MonoBehaviour
         canshoot = false;
         // The spawn point is taken once from child "Danposi". Moving the boss later does not move
         // it.
-        BosterSpawnPos = gameObject.transform.FindChild("Danposi").transform.position;
+        BosterSpawnPos = transform.FindChild("Danposi").position;
         // The first volley comes delayBeforeFiring seconds after start.
         Invoke("Reload", delayBeforeFiring);
     }
@@ -53,7 +53,7 @@ public class HoaBooter : MonoBehaviour
 
     public void BosterBullets()
     {
-        Vector3 pos = positionboster.transform.position - Vector3.forward * 0.3f;
+        Vector3 pos = positionboster.position - Vector3.forward * 0.3f;
         pos = new Vector3(pos.x, pos.y, -1.5f);
         // "ban" plays once, then "idle" loops.
         skeletonAnimation.state.SetAnimation(0, "ban", false);
