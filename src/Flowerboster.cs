@@ -32,13 +32,13 @@ public class Flowerboster : MonoBehaviour
         // detonatable. Otherwise it keeps moving at HoaBooter's velocity.
         if (vitridung.position.y <= HoaBooter.instance.dixuong)
         {
-            rd.velocity = new Vector3(0f, 0f, 0f);
+            rd.velocity = Vector3.zero;
             rd.position = new Vector3(rd.position.x, rd.position.y, 0f);
             nobom = true;
         }
         else if (vitridung.position.y >= HoaBooter.instance.dilen && vitridung.position.y > HoaBooter.instance.dixuong)
         {
-            rd.velocity = new Vector3(0f, 0f, 0f);
+            rd.velocity = Vector3.zero;
             rd.position = new Vector3(rd.position.x, rd.position.y, 0f);
             nobom = true;
         }
