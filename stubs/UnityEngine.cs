@@ -10,7 +10,7 @@ namespace UnityEngine;
 
 public record struct Vector3(float x, float y, float z)
 {
-    public static Vector3 zero, forward = new(0, 0, 1);
+    public static readonly Vector3 zero, forward = new(0, 0, 1);
     public float magnitude => (float)Math.Sqrt(x * x + y * y + z * z);
     public static Vector3 Normalize(Vector3 v) => v * (1 / v.magnitude);
     public static Vector3 operator +(Vector3 a, Vector3 b) => new(a.x + b.x, a.y + b.y, a.z + b.z);
